@@ -158,7 +158,7 @@ namespace DivGraph
 			AufKurs(Angle);
 		}
 		public void AufKurs(float Winkel) {
-			currentDir	= Winkel;
+			currentDir	= Winkel / WR;
 		}
 
 		#region Position absolut
