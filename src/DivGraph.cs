@@ -39,7 +39,8 @@ namespace DivGraph
 		/// Draws on a new Graphics of the output control instead of one passed in.
 		/// </summary>
 		public virtual void Action() {
-			Action(ausgabe.CreateGraphics());
+			using (Graphics g = ausgabe.CreateGraphics())
+				Action(g);
 		}
 		#endregion
 	}
@@ -214,7 +215,8 @@ namespace DivGraph
 			return Richtung(CoorX, CoorY);
 		}
 		public float Richtung(float KoorX, float KoorY) {
-			return (float)Math.Atan((currentY - KoorY) / (currentX - KoorX));
+			// In degrees, as Kurs: 0 toward +Y, 90 toward +X.
+			return (float)Math.Atan2(KoorX - currentX, KoorY - currentY) * WR;
 		}
 		#endregion
 
@@ -296,7 +298,7 @@ namespace DivGraph
 			return Zufallszahl(Ran);
 		}
 		public int Zufallszahl(int Zuf) {
-			return rnd.Next(0, Zuf-1);
+			return rnd.Next(0, Zuf);
 		}
 		#endregion
 
@@ -460,12 +462,14 @@ namespace DivGraph
 
 		private void cmdAction_Click(object sender, System.EventArgs e)
 		{
-			this.ShowGraf(sender, picAus.CreateGraphics());
+			using (Graphics g = picAus.CreateGraphics())
+				this.ShowGraf(sender, g);
 		}
 
 		private void lstAuswahl_DoubleClick(object sender, System.EventArgs e)
 		{
-			ShowGraf(sender, picAus.CreateGraphics());
+			using (Graphics g = picAus.CreateGraphics())
+				ShowGraf(sender, g);
 		}
 
 		/// <summary>
@@ -669,6 +673,7 @@ namespace DivGraph
 				XB			= rnd.Next(40, maxBreite		);
 				YH			= rnd.Next(32, maxHoehe		);
 				canvas.FillRectangle(Farbe, X0, Y0, XB, YH);
+				Farbe.Dispose();
 				}
 		}
 		#endregion
@@ -803,6 +808,7 @@ namespace DivGraph
 				X				= (float) (Math.Sin(ph * A) * amp  + korrX);
 				Y				= (float) (Math.Cos(ph * B) * amph + korrY);
 				canvas.FillRectangle(Farbe, X, Y, Kante, Kante);
+				Farbe.Dispose();
 				ph				= ph + dph;
 				}
 			while (ph <= PI2);

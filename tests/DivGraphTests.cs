@@ -181,6 +181,9 @@ namespace DivGraph
 				Assert.Equal(90f, t.Heading(), 3);
 				Assert.Equal(10f, t.XKo(), 3);
 				Assert.Equal(0f, t.YKo(), 3);
+				// Towards answers in degrees as Heading does, also straight above and to the left.
+				Assert.Equal(180f, t.Towards(10, -20), 3);
+				Assert.Equal(-90f, t.Towards(0, 0), 3);
 				// Pen up (as Bild leaves it): nothing is drawn.
 				Assert.Equal(1, Farben(bild));
 				t.Home();
@@ -191,6 +194,12 @@ namespace DivGraph
 				}
 			Assert.Equal(Schwarz, Farbe(bild, 50, 55));
 			Assert.Equal(Rectangle.FromLTRB(50, 50, 51, 61), Umriss(bild, Color.White.ToArgb()));
+			// Random(N) reaches N-1.
+			t.Randomize(1);
+			int groesste = 0;
+			for (int i = 0; i < 20; i++)
+				groesste = Math.Max(groesste, t.Random(2));
+			Assert.Equal(1, groesste);
 		}
 		#endregion
 
