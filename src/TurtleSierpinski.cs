@@ -13,7 +13,7 @@ namespace DivGraph{
 
 		public void Action (Graphics Canvas){
 		// zentrales Unterprogramm: erstellt die Grafik
-			// Parameter  -> Aufgabe (f)
+			// Parameter
 			N  = 4;
 			H0 = 384 ;
 			// H starts at a quarter of H0 and is halved at the start of every SieRunde level, so
@@ -22,8 +22,6 @@ namespace DivGraph{
 			X0 = 0;
 			Y0 = 100;
 			Bild (Canvas);
-			// Turtle <- Aufgabe (a)
-			// Zeichnung <- Turtle + Aufgabe (b)XKo,YKo,(c)subX
 			StiftHoch();
 			SieRunde(1);
 			return;
@@ -31,7 +29,6 @@ namespace DivGraph{
 
 		// Recursive procedure
 		private void SieRunde(int i){
-		// Aufgabe (d)
 		//Bemerkung: auf Anfangswerte Koordinaten für Unterprozesse (somit "X0", "Y0")
 			if (i>N){
 				return;
@@ -61,7 +58,6 @@ namespace DivGraph{
 		// Prozedur SubA,B,C,D
 		//SubA --- (innere Ecke oben rechts) Symmetrie-Achse: unten rechts-oben links
 		private void SubA(int i){
-		// Aufgabe (e) SubA
 			if (i<1){
 				return;
 			}
@@ -80,7 +76,6 @@ namespace DivGraph{
 
 		//SubB --- (innere Ecke oben links) Symmetrie-Achse: oben rechts-unten links
 		private void SubB(int i){
-		// Aufgabe (g) SubB
 			if (i<1){
 				return;
 			}

@@ -16,7 +16,6 @@ namespace DivGraph{
 		public void Action (Graphics Canvas){
 		// zentrales Unterprogramm: erstellt die Grafik
 
-			// Aufgabe (f)
 			Kante = 100;
 			anzQ  = 9;
 			anzS  = 4;
@@ -31,15 +30,11 @@ namespace DivGraph{
 			this.ZufY = Zufallszahl(5);
 			this.ZufX = Zufallszahl(5);
 
-			// Turtle <- Aufgabe (a)
-			// Zeichnung <- Turtle + Aufgabe (b)XKo,YKo,(c)subX
-
 			SerieX(anzS);
 			return;
 		} // end of Action
 
 		private void Quadrat(float Kante){
-		// Aufgabe (g)
 			StiftAb();
 			for(int a=0; a<4; a++){
 				Vorwaerts(Kante);
@@ -51,7 +46,6 @@ namespace DivGraph{
 
 		// Recursive procedure
 		private void Schachtel(float Kante, int anzQ){
-		// Aufgabe (c)
 			if (anzQ==0){
 				return;
 			}
@@ -64,7 +58,6 @@ namespace DivGraph{
 		}
 
 		private void SerieX(int anzSX){
-		// Aufgabe (h)
 			if (anzSX==0){
 				return;
 			}
@@ -78,7 +71,6 @@ namespace DivGraph{
 		}
 
 		private void SerieY(int anzSY){
-		// Aufgabe (d)
 			if (anzSY==0){
 				return;
 			}
